@@ -46,7 +46,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy
         /// An explicit endpoint wins over the configured global endpoint; the appender is used only
         /// on the configured path.
         /// </summary>
-        internal static ChannelFactory<T> GetChannelFactory<T>(string strName, string strEndpoint, string appender = null)
+        internal static ChannelFactory<T> GetChannelFactory<T>(string strName, string strEndpoint = null, string appender = null)
         {
             ChannelFactory<T> factory = null;
 

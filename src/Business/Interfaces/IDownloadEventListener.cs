@@ -4,10 +4,8 @@ using System.ServiceModel.Description;
 using System.ServiceModel.Channels;
 using Cyretix.As.Oib.WS.Eventing;
 using Cyretix.As.Oib.WS.Eventing.Contracts;
-using Cyretix.As.Oib.WS.Eventing.Contracts.Wsdl;
 using Cyretix.As.Oib.SiplacePro.LineControl.Contracts;
 using Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects;
-using Cyretix.As.Oib.Common.Proxy.Client.HostResolver;
 
 namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Interfaces
 {

@@ -3,10 +3,8 @@ using System.Timers;
 using System.ServiceModel;
 using System.ServiceModel.Description;
 using Cyretix.As.Oib.WS.Eventing;
-using Cyretix.As.Oib.WS.Eventing.Contracts.Wsdl;
 using Cyretix.As.Oib.SiplacePro.LineControl.Contracts;
 using Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Interfaces;
-using Cyretix.As.Oib.Common.Proxy.Client.HostResolver;
 
 namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
 {
