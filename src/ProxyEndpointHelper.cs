@@ -37,7 +37,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy
             }
             else
             {
-                strAddress = CallbackEndpointBase + "@/" + strAppender;
+                strAddress = CallbackEndpointBase + "/" + strAppender;
             }
 
             return strAddress;

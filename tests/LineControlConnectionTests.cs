@@ -118,12 +118,23 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Tests
             Assert.All(refusals, refusal => Assert.Equal(LineControlService.AdapterLicenceMessage, refusal));
         }
 
+        /// <summary>
+        /// An unreachable service is no licence refusal: the constructor returns, its first check
+        /// marks the service down and the calls fail with the communication error.
+        /// </summary>
         [Fact]
-        public void NothingListeningIsACommunicationErrorNotALicenceRefusal()
+        public void NothingListeningIsReportedByTheCheckNotThrownByTheConstructor()
         {
-            EndpointAddress address = new EndpointAddress(string.Format("http://127.0.0.1:{0}/LineControl", StandInFixture.FreePort()));
+            using (LineControlProxy lineControl = new LineControlProxy(Unreachable(), new BasicHttpBinding()))
+            {
+                Assert.False(lineControl.ServiceAlive);
+                Assert.Throws<EndpointNotFoundException>(() => lineControl.ProductVersion);
+            }
+        }
 
-            Assert.Throws<EndpointNotFoundException>(() => new LineControlProxy(address, new BasicHttpBinding()).Dispose());
+        public static EndpointAddress Unreachable()
+        {
+            return new EndpointAddress(string.Format("http://127.0.0.1:{0}/LineControl", StandInFixture.FreePort()));
         }
     }
 }

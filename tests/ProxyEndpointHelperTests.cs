@@ -42,6 +42,12 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Tests
         }
 
         [Fact]
+        public void CallbackAddressIsTheReceiverNameUnderTheConfiguredBase()
+        {
+            Assert.Equal("http://127.0.0.1:8742/Callbacks/DownloadReceiver", ProxyEndpointHelper.GetCallbackAddress("DownloadReceiver"));
+        }
+
+        [Fact]
         public void TimeoutsComeFromAppSettingsElseFromTheDefaults()
         {
             Binding binding = ProxyEndpointHelper.GetChannelFactory<ILineControl>(null, ExplicitEndpoint).Endpoint.Binding;

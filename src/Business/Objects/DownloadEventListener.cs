@@ -269,18 +269,23 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
 
         public void StopListener()
         {
-            // Both topics are stopped; an inactive one is skipped because its subscription is
-            // null.
-            StopListener(ref _recipeDownloadSubscription, ref _callbackThreadId, ref _strUri, _lineControl);
-
-            StopListener(ref _setupDownloadSubscription, ref _callbackThreadIdSetups, ref _strUriSetupEvents, _lineControl);
+            // Both topics are stopped, the setup topic even when the recipe unsubscribe fails; an
+            // inactive one is skipped because its subscription is null.
+            try
+            {
+                StopListener(ref _recipeDownloadSubscription, ref _callbackThreadId, ref _strUri, _lineControl, "OIB:LineControl:Download");
+            }
+            finally
+            {
+                StopListener(ref _setupDownloadSubscription, ref _callbackThreadIdSetups, ref _strUriSetupEvents, _lineControl, "OIB:LineControl:SetupDownload");
+            }
         }
 
         /// <summary>
         /// Sends an unsubscribe for one topic; the finally block always resets the thread id,
         /// subscription and URI, even when the unsubscribe call fails.
         /// </summary>
-        private static void StopListener(ref SubscribeResponse subscription, ref int callBackThreadId, ref string callbackUri, LineControl lineControl)
+        private static void StopListener(ref SubscribeResponse subscription, ref int callBackThreadId, ref string callbackUri, LineControl lineControl, string topic)
         {
             ISubscriptionManager channel = null;
             if (subscription != null)
@@ -311,7 +316,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                                                          Identifier =
                                                              subscription.Body.SubscriptionManager.
                                                              Identifier,
-                                                         SubscriptionTopic = "OIB:LineControl:Download"
+                                                         SubscriptionTopic = topic
                                                      };
 
                     channel.Unsubscribe(request);

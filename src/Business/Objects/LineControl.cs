@@ -63,7 +63,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
 
         /// <summary>
         /// Serialises the timer's check with CheckAlive() and IsServiceAlive(), so ServiceAlive,
-        /// _workerProcessId and the reconnect event change as one step.
+        /// _workerProcessId and the reconnect decision change as one step.
         /// </summary>
         private readonly object s_ConnectionCheckLock = new object();
         /// <summary>
@@ -197,13 +197,9 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                 // Same reinterpretation as in ToLocalProxyTime. The ticks are taken as adapter
                 // wall-clock time whatever their Kind.
                 DateTime unspecifiedAdapterTime = new DateTime(serverTime.Ticks, DateTimeKind.Unspecified);
-                // The conversion goes through local time rather than straight to UTC. A local time
-                // that is ambiguous or falls in a gap can therefore shift the result by the
-                // daylight-saving offset.
-                DateTime localTime = TimeZoneInfo.ConvertTime(unspecifiedAdapterTime, _adapterTimeZone, TimeZoneInfo.Local);
                 // Example: adapter zone UTC+1 with server 10:00 gives 09:00 UTC, whatever the
                 // proxy's own zone.
-                _utcTime = TimeZoneInfo.ConvertTimeToUtc(localTime);
+                _utcTime = TimeZoneInfo.ConvertTimeToUtc(unspecifiedAdapterTime, _adapterTimeZone);
 
                 Logger.DoLog("LineControl:ToUtcTime() returning " + _utcTime);
             }
@@ -262,9 +258,15 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
             // initial failure raises exactly one unreachable event.
             ServiceAlive = true;
 
-            // The getter is not guarded here. If the fetch throws, the exception leaves the
-            // constructor and the timer is never started.
-            string dummy = DatabaseId; // To force the service to start if it's managed by VS
+            try
+            {
+                string dummy = DatabaseId; // To force the service to start if it's managed by VS
+            }
+            catch (Exception)
+            {
+                // Logged by the getter. The first check below reports the failure, so the
+                // constructor still returns and the timer starts.
+            }
 
             // The value comes from EndpointHelper.CheckAliveFrequency. It is the pause between the
             // end of one check and the start of the next, because the timer is stopped while a
@@ -338,15 +340,15 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
             // stored and returned as the worker process id.
             int currentWorkerProcessId = -1;
 
-            // Event handlers are invoked while this lock is held. With a captured context, Send
-            // blocks until the creator thread runs the handler. If that thread is itself waiting
-            // on this lock through CheckAlive() or IsServiceAlive(), neither can proceed; this is
-            // the case MarshalEventsToSessionCreatorThread exists to switch off.
+            // The reconnect event is raised after this lock is released. With a captured context,
+            // Send blocks until the creator thread runs the handler, and that thread may itself be
+            // waiting on this lock through CheckAlive() or IsServiceAlive().
+            bool previousServiceAlive;
             lock (s_ConnectionCheckLock)
             {
                 // Read inside the lock, so a concurrent check cannot change it between this read
                 // and the reconnect decision below.
-                bool previousServiceAlive = ServiceAlive;
+                previousServiceAlive = ServiceAlive;
 
                 Logger.DoLog("Starting LineControl CheckAlive()");
 
@@ -391,13 +393,13 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                 // An old service that lacks CheckAlive still counts as alive, because it answered
                 // the call.
                 ServiceAlive = true;
+            }
 
-                // Fires only on the transition from not alive to alive. It does not fire for the
-                // initial success after construction, because ServiceAlive starts as true.
-                if (!previousServiceAlive)
-                {
-                    FireServiceReconnectEvent("");
-                }
+            // Fires only on the transition from not alive to alive. It does not fire for the
+            // initial success after construction, because ServiceAlive starts as true.
+            if (!previousServiceAlive)
+            {
+                FireServiceReconnectEvent("");
             }
 
             // Returns -1 when the service does not implement CheckAlive.
@@ -476,8 +478,8 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                     {
                         // Call back to the _sync synchronization context which is usually a GUI thread.
                         SendOrPostCallback callBack = delegate { ServiceUnreachable(_factory.Endpoint.Address.ToString(), strComment); };
-                        // Send is synchronous: the check waits, still holding the connection check
-                        // lock, until the creator thread has run the handlers.
+                        // Send is synchronous: the check waits until the creator thread has run
+                        // the handlers.
                         _sync.Send(callBack, null);
                     }
                     else
@@ -1545,8 +1547,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
         }
 
         /// <summary>
-        /// Only the public channel and the download listener are released here. The factories and
-        /// the internal channel are left as they are.
+        /// Releases the timer, both channels, both factories and the download listener.
         /// </summary>
         public void Dispose()
         {
@@ -1563,10 +1564,15 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                     // finish its check and raise an event.
                     _timerCheckAlive.Enabled = false;
                     _timerCheckAlive.Elapsed -= timerCheckAlive_OnElapsed;
+                    _timerCheckAlive.Dispose();
                 }
 
                 EndpointHelper.CloseChannel(_proxy);
                 _proxy = null;
+                EndpointHelper.CloseChannel(_proxyInternal);
+                _proxyInternal = null;
+                EndpointHelper.CloseChannel(_factory);
+                EndpointHelper.CloseChannel(_factoryInternal);
 
                 if (_downloadEventListener != null)
                 {
@@ -2989,10 +2995,12 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
             {
                 CheckDisposed();
 
-                // The old channel is closed first, so the next call builds one from the new
-                // factory.
+                // The old channels are closed first, so the next call builds them from the new
+                // factories.
                 EndpointHelper.CloseChannel(_proxy);
                 _proxy = null;
+                EndpointHelper.CloseChannel(_proxyInternal);
+                _proxyInternal = null;
 
                 // A "/Reliable" segment anywhere in the address switches on reliable sessions in
                 // the built binding.
@@ -3002,9 +3010,8 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                 // The previous factories are replaced without being closed. The timer keeps
                 // running and its next check uses the new endpoint.
                 _factory = new ChannelFactory<ILineControl>(binding, strEndpoint);
-                // This factory gets the same address as the public one, without the "/Internal"
-                // suffix that the constructors append.
-                _factoryInternal = new ChannelFactory<ILineControlInternal>(binding, strEndpoint);
+                // This factory gets the "/Internal" suffix that the constructors append.
+                _factoryInternal = new ChannelFactory<ILineControlInternal>(binding, strEndpoint + "/Internal");
             }
             catch (Exception ex)
             {
