@@ -240,7 +240,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
         /// </summary>
         public void StartListener()
         {
-            StartListener((string)null);
+            StartListener(null);
         }
 
         public void StartListener(string strEndpoint)

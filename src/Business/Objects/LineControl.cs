@@ -15,7 +15,6 @@ using Cyretix.As.Oib.SiplacePro.LineControl.Contracts.Faults;
 using Cyretix.As.Oib.SiplacePro.LineControl.Contracts.Service;
 using Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Interfaces;
 using Cyretix.As.Oib.Common.Proxy.Logging;
-using ADV = Cyretix.As.Oib.Common.Utilities.ExtensionMethods;
 
 namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
 {
