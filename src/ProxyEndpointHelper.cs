@@ -168,9 +168,9 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy
         /// Overload that fills in the cached timeouts, so callers only supply the endpoint, binding
         /// name and reliability flag.
         /// </summary>
-        internal static System.ServiceModel.Channels.Binding CreateBindingFromEndpointString(string strEndpoint, string strBinding, bool bRealiable)
+        internal static System.ServiceModel.Channels.Binding CreateBindingFromEndpointString(string strEndpoint, string strBinding, bool bReliable)
         {
-            return CreateBindingFromEndpointString(strEndpoint, strBinding, CloseTimeout, OpenTimeout, ReceiveTimeout, SendTimeout, bRealiable);
+            return CreateBindingFromEndpointString(strEndpoint, strBinding, CloseTimeout, OpenTimeout, ReceiveTimeout, SendTimeout, bReliable);
         }
     }
     #endregion ProxyEndpointHelper

@@ -64,7 +64,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
         /// Serialises the timer's check with CheckAlive() and IsServiceAlive(), so ServiceAlive,
         /// _workerProcessId and the reconnect decision change as one step.
         /// </summary>
-        private readonly object s_ConnectionCheckLock = new object();
+        private readonly object _connectionCheckLock = new object();
         /// <summary>
         /// -1 means no worker process id has been seen yet. It is also the value stored when the
         /// service does not implement CheckAlive.
@@ -139,7 +139,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
         /// <returns></returns>
         public DateTime ToLocalProxyTime(DateTime serverTime)
         {
-            DateTime _localTime;
+            DateTime localTime;
 
             try
             {
@@ -160,9 +160,9 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                 // effect. Server 10:00 becomes local 09:00. A time that does not exist in the
                 // adapter zone, such as one inside a spring-forward gap, makes ConvertTime throw
                 // ArgumentException, which is logged and rethrown.
-                _localTime = TimeZoneInfo.ConvertTime(unspecifiedAdapterTime, _adapterTimeZone, TimeZoneInfo.Local);
+                localTime = TimeZoneInfo.ConvertTime(unspecifiedAdapterTime, _adapterTimeZone, TimeZoneInfo.Local);
 
-                Logger.DoLog("LineControl:ToLocalProxyTime() returning " + _localTime);
+                Logger.DoLog("LineControl:ToLocalProxyTime() returning " + localTime);
             }
             catch (Exception ex)
             {
@@ -171,7 +171,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                 throw;
             }
 
-            return _localTime;
+            return localTime;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
         /// <returns></returns>
         public DateTime ToUtcTime(DateTime serverTime)
         {
-            DateTime _utcTime;
+            DateTime utcTime;
 
             try
             {
@@ -198,9 +198,9 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                 DateTime unspecifiedAdapterTime = new DateTime(serverTime.Ticks, DateTimeKind.Unspecified);
                 // Example: adapter zone UTC+1 with server 10:00 gives 09:00 UTC, whatever the
                 // proxy's own zone.
-                _utcTime = TimeZoneInfo.ConvertTimeToUtc(unspecifiedAdapterTime, _adapterTimeZone);
+                utcTime = TimeZoneInfo.ConvertTimeToUtc(unspecifiedAdapterTime, _adapterTimeZone);
 
-                Logger.DoLog("LineControl:ToUtcTime() returning " + _utcTime);
+                Logger.DoLog("LineControl:ToUtcTime() returning " + utcTime);
             }
             catch (Exception ex)
             {
@@ -208,7 +208,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
                 throw;
             }
 
-            return _utcTime;
+            return utcTime;
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace Cyretix.As.Oib.SiplacePro.LineControl.Proxy.Business.Objects
             // Send blocks until the creator thread runs the handler, and that thread may itself be
             // waiting on this lock through CheckAlive() or IsServiceAlive().
             bool previousServiceAlive;
-            lock (s_ConnectionCheckLock)
+            lock (_connectionCheckLock)
             {
                 // Read inside the lock, so a concurrent check cannot change it between this read
                 // and the reconnect decision below.
